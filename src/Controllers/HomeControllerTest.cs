@@ -9,9 +9,6 @@ namespace DeleteUpdateItemsDb.Tests.Controllers
     [TestClass]
     public class HomeControllerTest
     {
-        /// <summary>
-        /// This test has no assertion and passes unless Index throws.
-        /// </summary>
         [TestMethod]
         public void Index()
         {
@@ -20,6 +17,9 @@ namespace DeleteUpdateItemsDb.Tests.Controllers
 
             // Act
             ViewResult result = controller.Index() as ViewResult;
+
+            // Assert
+            Assert.IsNotNull(result);
         }
 
         [TestMethod]

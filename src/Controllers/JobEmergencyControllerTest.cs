@@ -211,6 +211,19 @@ namespace DeleteUpdateItemsDb.Tests.Controllers
 
             Assert.IsNotNull(result);
         }
+        // An invalid form shows again and saves nothing
+        [TestMethod]
+        public void Create_and_Edit_invalid_form_show_again()
+        {
+            JobEmergencyController controller = new JobEmergencyController(new FakeJobEmergencyRepository());
+            controller.ModelState.AddModelError("WorkingDate", "The WorkingDate field is required.");
+            Advert invalid = new Advert { AdvertID = 1, Message = "Invalid" };
+
+            Assert.IsInstanceOfType(controller.Create(invalid), typeof(ViewResult));
+            Assert.IsInstanceOfType(controller.Edit(invalid), typeof(ViewResult));
+            Assert.AreEqual(4, FakeJobEmergencyRepository.advertFakeTable.Count);
+            Assert.AreNotEqual("Invalid", FakeJobEmergencyRepository.advertFakeTable.First(adv => adv.AdvertID == 1).Message);
+        }
         // Unit test to modify an entry, setting wrong id,
         //throwing 404 error
         [TestMethod]

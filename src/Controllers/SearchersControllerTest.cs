@@ -40,5 +40,16 @@ namespace DeleteUpdateItemsDb.Tests.Controllers
             // Assert
             Assert.AreEqual(4, obtainedLastAdverts.Count()); // User has four last published adverts
         }
+        // ------ Unit test for an advert that doesn't exist ------
+        [TestMethod]
+        public void DetailsSearchers_NonExistingAdd_ReturnsHttp404()
+        {
+            SearchersController controller = new SearchersController(new FakeJobEmergencyRepository());
+
+            HttpStatusCodeResult result = controller.DetailsSearchers(9) as HttpStatusCodeResult;
+
+            Assert.IsNotNull(result);
+            Assert.AreEqual(404, result.StatusCode);
+        }
     }
 }
