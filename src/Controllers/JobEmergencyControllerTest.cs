@@ -111,13 +111,13 @@ namespace DeleteUpdateItemsDb.Tests.Controllers
         {
             JobEmergencyController controller = new JobEmergencyController(new FakeJobEmergencyRepository());
             // Edit takes an EditReturn wrapper holding the id rather than a bare id.
-            EditReturn editorController = new EditReturn
+            EditReturn editReturn = new EditReturn
             {
                 Id = 1
             };
             // Id 1 must exist in the fake table, otherwise the controller's 404 result would make
             // this cast throw.
-            ViewResult result = (ViewResult)controller.Edit(editorController);
+            ViewResult result = (ViewResult)controller.Edit(editReturn);
             Advert obtainedData = (Advert)result.Model;
             Assert.AreEqual(obtainedData, FakeJobEmergencyRepository.advertFakeTable.FirstOrDefault(adv => adv.AdvertID == 1));
             // Confirmes that im editing the expected entry.
@@ -231,12 +231,12 @@ namespace DeleteUpdateItemsDb.Tests.Controllers
         {
             JobEmergencyController controller = new JobEmergencyController(new FakeJobEmergencyRepository());
             // This wrapper is unused.
-            EditReturn editorController = new EditReturn
+            EditReturn editReturn = new EditReturn
             {
                 Id = 9
             };
             // Act
-            HttpStatusCodeResult result = controller.Edit(editorController) as HttpStatusCodeResult;
+            HttpStatusCodeResult result = controller.Edit(editReturn) as HttpStatusCodeResult;
 
             // Assert
             Assert.IsNotNull(result);
@@ -253,7 +253,7 @@ namespace DeleteUpdateItemsDb.Tests.Controllers
             JobEmergencyController controller = new JobEmergencyController(new FakeJobEmergencyRepository());
 
             // This object is never passed on; Delete receives the id 9 directly.
-            EditReturn editorController = new EditReturn
+            EditReturn editReturn = new EditReturn
             {
                 Id = 9
             };
